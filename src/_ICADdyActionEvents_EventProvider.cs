@@ -761,6 +761,26 @@ namespace CADDYFRAMELib
     {
       m_ConnectionPointContainer = (IConnectionPointContainer)obj;
     }
+    /// <summary>
+    /// What the last remove does, for every handler at once: each sink is unadvised and the
+    /// connection point released. With nothing connected it does nothing.
+    /// </summary>
+    public void Finalize()
+    {
+      Monitor.Enter(this);
+      try
+      {
+        if (m_ConnectionPoint == null) return;
+        foreach (_ICADdyActionEvents_SinkHelper helper in m_aEventSinkHelpers)
+          m_ConnectionPoint.Unadvise(helper.m_dwCookie);
+        System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
+        m_ConnectionPoint = null;
+        m_aEventSinkHelpers = null;
+      }finally
+      {
+        Monitor.Exit(this);
+      }
+    }//Finalize
     public void Dispose ()
     {
       // This runs the finalizer's cleanup directly. Suppressing finalization afterwards keeps the

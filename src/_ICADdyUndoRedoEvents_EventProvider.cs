@@ -260,6 +260,28 @@ namespace CADDYFRAMELib
         }
 
 
+        /// <summary>
+        /// What the last remove does, for every handler at once: each sink is unadvised and the
+        /// connection point released. With nothing connected it does nothing.
+        /// </summary>
+        public void Finalize()
+        {
+            lock (this)
+            {
+                if (m_ConnectionPoint == null)
+                {
+                    return;
+                }
+                foreach (_ICADdyUndoRedoEvents_SinkHelper helper in m_aEventSinkHelpers)
+                {
+                    m_ConnectionPoint.Unadvise(helper.m_dwCookie);
+                }
+                Marshal.ReleaseComObject(m_ConnectionPoint);
+                m_ConnectionPoint = null;
+                m_aEventSinkHelpers = null;
+            }
+        }
+
         public void Dispose()
         {
             Finalize();

@@ -1,0 +1,9 @@
+namespace CADDYFRAMELib
+{
+    using CADDYCOMPONENTLib;
+
+    /// <summary>
+    /// Handler of _ICADdyActionEvents.ActionBreak; its result is the ErrorCode handed back to the host.
+    /// </summary>
+    public delegate int _ICADdyActionEvents_ActionBreakEventHandler(ICADdyBreakEvent a);
+}

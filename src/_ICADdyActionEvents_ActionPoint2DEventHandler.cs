@@ -1,0 +1,9 @@
+namespace CADDYFRAMELib
+{
+    using CADDYDATATYPESLib;
+
+    /// <summary>
+    /// Handler of _ICADdyActionEvents.ActionPoint2D; its result is the ErrorCode handed back to the host.
+    /// </summary>
+    public delegate int _ICADdyActionEvents_ActionPoint2DEventHandler(ICADdyPoint2DEvent a);
+}

@@ -1,0 +1,7 @@
+namespace CADDYFRAMELib
+{
+    /// <summary>
+    /// Handler of _ICADdyUndoRedoEvents.OnUndoBefore; its result is the ErrorCode handed back to the host.
+    /// </summary>
+    public delegate int _ICADdyUndoRedoEvents_OnUndoBeforeEventHandler();
+}
