@@ -13,16 +13,16 @@ namespace CADDYFRAMELib
     public interface _ICADdyActionEvents
     {
         int ActionDestroy();
-        int ActionBreak(ICADdyBreakEvent a);
-        int ActionCommand(ICADdyCommandEvent a);
-        int ActionDynamic2D(ICADdyDynamic2DEvent a);
-        int ActionDynamic3D(ICADdyDynamic3DEvent a);
-        int ActionGeneric(ICADdyGenericEvent a);
-        int ActionPoint2D(ICADdyPoint2DEvent a);
-        int ActionPoint3D(ICADdyPoint3DEvent a);
-        int ActionSelection(ICADdySelectionEvent a);
-        int ActionValue(ICADdyValueEvent a);
-        int ActionSketchBoardChange(ICADdySketchBoardChangeEvent a);
-        int ActionCondition2D(ICADdyCondition2DEvent a);
+        int ActionBreak(ICADdyBreakEvent eventObject);
+        int ActionCommand(ICADdyCommandEvent eventObject);
+        int ActionDynamic2D(ICADdyDynamic2DEvent eventObject);
+        int ActionDynamic3D(ICADdyDynamic3DEvent eventObject);
+        int ActionGeneric(ICADdyGenericEvent eventObject);
+        int ActionPoint2D(ICADdyPoint2DEvent eventObject);
+        int ActionPoint3D(ICADdyPoint3DEvent eventObject);
+        int ActionSelection(ICADdySelectionEvent eventObject);
+        int ActionValue(ICADdyValueEvent eventObject);
+        int ActionSketchBoardChange(ICADdySketchBoardChangeEvent eventObject);
+        int ActionCondition2D(ICADdyCondition2DEvent eventObject);
     }
 }

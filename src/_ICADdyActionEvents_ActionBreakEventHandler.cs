@@ -5,5 +5,5 @@ namespace CADDYFRAMELib
     /// <summary>
     /// Handler of _ICADdyActionEvents.ActionBreak; its result is the ErrorCode handed back to the host.
     /// </summary>
-    public delegate int _ICADdyActionEvents_ActionBreakEventHandler(ICADdyBreakEvent a);
+    public delegate int _ICADdyActionEvents_ActionBreakEventHandler(ICADdyBreakEvent eventObject);
 }

@@ -5,5 +5,5 @@ namespace CADDYFRAMELib
     /// <summary>
     /// Handler of _ICADdyActionEvents.ActionCommand; its result is the ErrorCode handed back to the host.
     /// </summary>
-    public delegate int _ICADdyActionEvents_ActionCommandEventHandler(ICADdyCommandEvent a);
+    public delegate int _ICADdyActionEvents_ActionCommandEventHandler(ICADdyCommandEvent eventObject);
 }

@@ -5,5 +5,5 @@ namespace CADDYFRAMELib
     /// <summary>
     /// Handler of _ICADdyActionEvents.ActionPoint3D; its result is the ErrorCode handed back to the host.
     /// </summary>
-    public delegate int _ICADdyActionEvents_ActionPoint3DEventHandler(ICADdyPoint3DEvent a);
+    public delegate int _ICADdyActionEvents_ActionPoint3DEventHandler(ICADdyPoint3DEvent eventObject);
 }

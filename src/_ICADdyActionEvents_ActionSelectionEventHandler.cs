@@ -5,5 +5,5 @@ namespace CADDYFRAMELib
     /// <summary>
     /// Handler of _ICADdyActionEvents.ActionSelection; its result is the ErrorCode handed back to the host.
     /// </summary>
-    public delegate int _ICADdyActionEvents_ActionSelectionEventHandler(ICADdySelectionEvent a);
+    public delegate int _ICADdyActionEvents_ActionSelectionEventHandler(ICADdySelectionEvent eventObject);
 }

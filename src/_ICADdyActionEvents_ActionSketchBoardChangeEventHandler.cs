@@ -5,5 +5,5 @@ namespace CADDYFRAMELib
     /// <summary>
     /// Handler of _ICADdyActionEvents.ActionSketchBoardChange; its result is the ErrorCode handed back to the host.
     /// </summary>
-    public delegate int _ICADdyActionEvents_ActionSketchBoardChangeEventHandler(ICADdySketchBoardChangeEvent a);
+    public delegate int _ICADdyActionEvents_ActionSketchBoardChangeEventHandler(ICADdySketchBoardChangeEvent eventObject);
 }

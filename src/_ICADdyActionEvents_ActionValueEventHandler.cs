@@ -5,5 +5,5 @@ namespace CADDYFRAMELib
     /// <summary>
     /// Handler of _ICADdyActionEvents.ActionValue; its result is the ErrorCode handed back to the host.
     /// </summary>
-    public delegate int _ICADdyActionEvents_ActionValueEventHandler(ICADdyValueEvent a);
+    public delegate int _ICADdyActionEvents_ActionValueEventHandler(ICADdyValueEvent eventObject);
 }

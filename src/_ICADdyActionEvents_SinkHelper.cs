@@ -120,146 +120,146 @@ namespace CADDYFRAMELib
         /// <summary>
         /// ActionBreak.
         /// </summary>
-        /// <param name="a">a</param>
+        /// <param name="eventObject">The host's event object.</param>
         /// <returns>ErrorCode</returns>
-        public int ActionBreak(ICADdyBreakEvent a)
+        public int ActionBreak(ICADdyBreakEvent eventObject)
         {
             // The event object is passed through unchanged, including null; the handler alone
             // decides what to do with it.
             if (this.m_ActionBreakDelegate != null)
-                return m_ActionBreakDelegate(a);
+                return m_ActionBreakDelegate(eventObject);
             return 0;
         }
 
         /// <summary>
         /// ActionCommand.
         /// </summary>
-        /// <param name="a">a</param>
+        /// <param name="eventObject">The host's event object.</param>
         /// <returns>ErrorCode</returns>
-        public int ActionCommand(ICADdyCommandEvent a)
+        public int ActionCommand(ICADdyCommandEvent eventObject)
         {
             // The handler's int result goes straight back to the COM caller as the event's return
             // code, so a handler returning non-zero reports that value to the component.
             if (this.m_ActionCommandDelegate != null)
-                return m_ActionCommandDelegate(a);
+                return m_ActionCommandDelegate(eventObject);
             return 0;
         }
 
         /// <summary>
         /// ActionDynamic2D.
         /// </summary>
-        /// <param name="a">a</param>
+        /// <param name="eventObject">The host's event object.</param>
         /// <returns>ErrorCode</returns>
-        public int ActionDynamic2D(ICADdyDynamic2DEvent a)
+        public int ActionDynamic2D(ICADdyDynamic2DEvent eventObject)
         {
             // Dynamic events can arrive at a high rate while the user moves the pointer, so the
             // handler attached here runs on every update and should stay short.
             if (this.m_ActionDynamic2DDelegate != null)
-                return m_ActionDynamic2DDelegate(a);
+                return m_ActionDynamic2DDelegate(eventObject);
             return 0;
         }
 
         /// <summary>
         /// ActionDynamic3D.
         /// </summary>
-        /// <param name="a">a</param>
+        /// <param name="eventObject">The host's event object.</param>
         /// <returns>ErrorCode</returns>
-        public int ActionDynamic3D(ICADdyDynamic3DEvent a)
+        public int ActionDynamic3D(ICADdyDynamic3DEvent eventObject)
         {
             if (this.m_ActionDynamic3DDelegate != null)
-                return m_ActionDynamic3DDelegate(a);
+                return m_ActionDynamic3DDelegate(eventObject);
             return 0;
         }
 
         /// <summary>
         /// ActionGeneric.
         /// </summary>
-        /// <param name="a">a</param>
+        /// <param name="eventObject">The host's event object.</param>
         /// <returns>ErrorCode</returns>
-        public int ActionGeneric(ICADdyGenericEvent a)
+        public int ActionGeneric(ICADdyGenericEvent eventObject)
         {
             // A field holds one delegate instance, but a multicast delegate may be stored in it;
             // then every target runs and only the last one's return value is passed back.
             if (this.m_ActionGenericDelegate != null)
-                return m_ActionGenericDelegate(a);
+                return m_ActionGenericDelegate(eventObject);
             return 0;
         }
 
         /// <summary>
         /// ActionPoint2D.
         /// </summary>
-        /// <param name="a">a</param>
+        /// <param name="eventObject">The host's event object.</param>
         /// <returns>ErrorCode</returns>
-        public int ActionPoint2D(ICADdyPoint2DEvent a)
+        public int ActionPoint2D(ICADdyPoint2DEvent eventObject)
         {
             // The 2D and 3D point events use separate fields, so a listener that needs both has to
             // set both; setting one leaves the other answering 0.
             if (this.m_ActionPoint2DDelegate != null)
-                return m_ActionPoint2DDelegate(a);
+                return m_ActionPoint2DDelegate(eventObject);
             return 0;
         }
 
         /// <summary>
         /// ActionPoint3D.
         /// </summary>
-        /// <param name="a">a</param>
+        /// <param name="eventObject">The host's event object.</param>
         /// <returns>ErrorCode</returns>
-        public int ActionPoint3D(ICADdyPoint3DEvent a)
+        public int ActionPoint3D(ICADdyPoint3DEvent eventObject)
         {
             if (this.m_ActionPoint3DDelegate != null)
-                return m_ActionPoint3DDelegate(a);
+                return m_ActionPoint3DDelegate(eventObject);
             return 0;
         }
 
         /// <summary>
         /// ActionSelection.
         /// </summary>
-        /// <param name="a">a</param>
+        /// <param name="eventObject">The host's event object.</param>
         /// <returns>ErrorCode</returns>
-        public int ActionSelection(ICADdySelectionEvent a)
+        public int ActionSelection(ICADdySelectionEvent eventObject)
         {
             if (this.m_ActionSelectionDelegate != null)
-                return m_ActionSelectionDelegate(a);
+                return m_ActionSelectionDelegate(eventObject);
             return 0;
         }
 
         /// <summary>
         /// ActionValue.
         /// </summary>
-        /// <param name="a">a</param>
+        /// <param name="eventObject">The host's event object.</param>
         /// <returns>ErrorCode</returns>
-        public int ActionValue(ICADdyValueEvent a)
+        public int ActionValue(ICADdyValueEvent eventObject)
         {
             if (this.m_ActionValueDelegate != null)
-                return m_ActionValueDelegate(a);
+                return m_ActionValueDelegate(eventObject);
             return 0;
         }
 
         /// <summary>
         /// ActionSketchBoardChange.
         /// </summary>
-        /// <param name="a">a</param>
+        /// <param name="eventObject">The host's event object.</param>
         /// <returns>ErrorCode</returns>
-        public int ActionSketchBoardChange(ICADdySketchBoardChangeEvent a)
+        public int ActionSketchBoardChange(ICADdySketchBoardChangeEvent eventObject)
         {
             // An exception thrown by a handler is not caught here and leaves this method instead
             // of a return code.
             if (this.m_ActionSketchBoardChangeDelegate != null)
-                return m_ActionSketchBoardChangeDelegate(a);
+                return m_ActionSketchBoardChangeDelegate(eventObject);
             return 0;
         }
 
         /// <summary>
         /// ActionCondition2D.
         /// </summary>
-        /// <param name="a">a</param>
+        /// <param name="eventObject">The host's event object.</param>
         /// <returns>ErrorCode</returns>
-        public int ActionCondition2D(ICADdyCondition2DEvent a)
+        public int ActionCondition2D(ICADdyCondition2DEvent eventObject)
         {
             // Only a 2D condition event is received through this sink; with no handler set, the
             // result is 0 like every other event.
             if (this.m_ActionCondition2DDelegate != null)
-                return m_ActionCondition2DDelegate(a);
+                return m_ActionCondition2DDelegate(eventObject);
             return 0;
         }
         #endregion
