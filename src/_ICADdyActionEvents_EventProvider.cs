@@ -33,13 +33,11 @@ namespace CADDYFRAMELib
         _ICADdyActionEvents_SinkHelper oSinkHelper = 
           new _ICADdyActionEvents_SinkHelper();
 
-        int cookie;
         // The helper is added to the list only if Advise returns, so a failed Advise leaves no
         // entry that remove would later try to Unadvise.
-        m_ConnectionPoint.Advise(oSinkHelper, out cookie);
         // The cookie is the only way to disconnect this sink later, so it must be stored on the
         // helper.
-        oSinkHelper.m_dwCookie = cookie;
+        m_ConnectionPoint.Advise(oSinkHelper, out oSinkHelper.m_dwCookie);
         // Only this event's slot on the helper is set. The other slots stay null, which is what
         // lets remove tell helpers of different events apart.
         oSinkHelper.m_ActionDestroyDelegate = 
@@ -109,9 +107,7 @@ namespace CADDYFRAMELib
         _ICADdyActionEvents_SinkHelper oSinkHelper = 
           new _ICADdyActionEvents_SinkHelper();
 
-        int cookie;
-        m_ConnectionPoint.Advise(oSinkHelper, out cookie);
-        oSinkHelper.m_dwCookie = cookie;
+        m_ConnectionPoint.Advise(oSinkHelper, out oSinkHelper.m_dwCookie);
         oSinkHelper.m_ActionBreakDelegate = 
           Action_delegate;
         m_aEventSinkHelpers.Add(oSinkHelper);
@@ -167,9 +163,7 @@ namespace CADDYFRAMELib
         _ICADdyActionEvents_SinkHelper oSinkHelper = 
           new _ICADdyActionEvents_SinkHelper();
 
-        int cookie;
-        m_ConnectionPoint.Advise(oSinkHelper, out cookie);
-        oSinkHelper.m_dwCookie = cookie;
+        m_ConnectionPoint.Advise(oSinkHelper, out oSinkHelper.m_dwCookie);
         oSinkHelper.m_ActionCommandDelegate = 
           Action_delegate;
         m_aEventSinkHelpers.Add(oSinkHelper);
@@ -225,9 +219,7 @@ namespace CADDYFRAMELib
         _ICADdyActionEvents_SinkHelper oSinkHelper = 
           new _ICADdyActionEvents_SinkHelper();
 
-        int cookie;
-        m_ConnectionPoint.Advise(oSinkHelper, out cookie);
-        oSinkHelper.m_dwCookie = cookie;
+        m_ConnectionPoint.Advise(oSinkHelper, out oSinkHelper.m_dwCookie);
         oSinkHelper.m_ActionDynamic2DDelegate = 
           Action_delegate;
         m_aEventSinkHelpers.Add(oSinkHelper);
@@ -283,9 +275,7 @@ namespace CADDYFRAMELib
         _ICADdyActionEvents_SinkHelper oSinkHelper = 
           new _ICADdyActionEvents_SinkHelper();
 
-        int cookie;
-        m_ConnectionPoint.Advise(oSinkHelper, out cookie);
-        oSinkHelper.m_dwCookie = cookie;
+        m_ConnectionPoint.Advise(oSinkHelper, out oSinkHelper.m_dwCookie);
         oSinkHelper.m_ActionDynamic3DDelegate = 
           Action_delegate;
         m_aEventSinkHelpers.Add(oSinkHelper);
@@ -341,9 +331,7 @@ namespace CADDYFRAMELib
         _ICADdyActionEvents_SinkHelper oSinkHelper = 
           new _ICADdyActionEvents_SinkHelper();
 
-        int cookie;
-        m_ConnectionPoint.Advise(oSinkHelper, out cookie);
-        oSinkHelper.m_dwCookie = cookie;
+        m_ConnectionPoint.Advise(oSinkHelper, out oSinkHelper.m_dwCookie);
         oSinkHelper.m_ActionGenericDelegate = 
           Action_delegate;
         m_aEventSinkHelpers.Add(oSinkHelper);
@@ -399,9 +387,7 @@ namespace CADDYFRAMELib
         _ICADdyActionEvents_SinkHelper oSinkHelper = 
           new _ICADdyActionEvents_SinkHelper();
 
-        int cookie;
-        m_ConnectionPoint.Advise(oSinkHelper, out cookie);
-        oSinkHelper.m_dwCookie = cookie;
+        m_ConnectionPoint.Advise(oSinkHelper, out oSinkHelper.m_dwCookie);
         oSinkHelper.m_ActionPoint2DDelegate = 
           Action_delegate;
         m_aEventSinkHelpers.Add(oSinkHelper);
@@ -457,9 +443,7 @@ namespace CADDYFRAMELib
         _ICADdyActionEvents_SinkHelper oSinkHelper = 
           new _ICADdyActionEvents_SinkHelper();
 
-        int cookie;
-        m_ConnectionPoint.Advise(oSinkHelper, out cookie);
-        oSinkHelper.m_dwCookie = cookie;
+        m_ConnectionPoint.Advise(oSinkHelper, out oSinkHelper.m_dwCookie);
         oSinkHelper.m_ActionPoint3DDelegate = 
           Action_delegate;
         m_aEventSinkHelpers.Add(oSinkHelper);
@@ -515,9 +499,7 @@ namespace CADDYFRAMELib
         _ICADdyActionEvents_SinkHelper oSinkHelper = 
           new _ICADdyActionEvents_SinkHelper();
 
-        int cookie;
-        m_ConnectionPoint.Advise(oSinkHelper, out cookie);
-        oSinkHelper.m_dwCookie = cookie;
+        m_ConnectionPoint.Advise(oSinkHelper, out oSinkHelper.m_dwCookie);
         oSinkHelper.m_ActionSelectionDelegate = 
           Action_delegate;
         m_aEventSinkHelpers.Add(oSinkHelper);
@@ -573,9 +555,7 @@ namespace CADDYFRAMELib
         _ICADdyActionEvents_SinkHelper oSinkHelper = 
           new _ICADdyActionEvents_SinkHelper();
 
-        int cookie;
-        m_ConnectionPoint.Advise(oSinkHelper, out cookie);
-        oSinkHelper.m_dwCookie = cookie;
+        m_ConnectionPoint.Advise(oSinkHelper, out oSinkHelper.m_dwCookie);
         oSinkHelper.m_ActionValueDelegate = 
           Action_delegate;
         m_aEventSinkHelpers.Add(oSinkHelper);
@@ -631,9 +611,7 @@ namespace CADDYFRAMELib
         _ICADdyActionEvents_SinkHelper oSinkHelper = 
           new _ICADdyActionEvents_SinkHelper();
 
-        int cookie;
-        m_ConnectionPoint.Advise(oSinkHelper, out cookie);
-        oSinkHelper.m_dwCookie = cookie;
+        m_ConnectionPoint.Advise(oSinkHelper, out oSinkHelper.m_dwCookie);
         oSinkHelper.m_ActionSketchBoardChangeDelegate = 
           Action_delegate;
         m_aEventSinkHelpers.Add(oSinkHelper);
@@ -689,9 +667,7 @@ namespace CADDYFRAMELib
         _ICADdyActionEvents_SinkHelper oSinkHelper = 
           new _ICADdyActionEvents_SinkHelper();
 
-        int cookie;
-        m_ConnectionPoint.Advise(oSinkHelper, out cookie);
-        oSinkHelper.m_dwCookie = cookie;
+        m_ConnectionPoint.Advise(oSinkHelper, out oSinkHelper.m_dwCookie);
         oSinkHelper.m_ActionCondition2DDelegate = 
           Action_delegate;
         m_aEventSinkHelpers.Add(oSinkHelper);
@@ -742,14 +718,10 @@ namespace CADDYFRAMELib
     /// </summary>
     private void Init()
     {
-      IConnectionPointContainer oContainer = 
-        m_ConnectionPointContainer;
-      IConnectionPoint point = null;
       // FindConnectionPoint takes the interface ID of the outgoing event interface. This must be
       // the ID the component actually exposes as its event source.
-      Guid tmpGuid = new System.Guid ("{6087CD01-2BF4-11D4-AC8F-00105A4925FC}");
-      oContainer.FindConnectionPoint (ref tmpGuid, out point);
-      m_ConnectionPoint = point;
+      Guid eventsGuid = new System.Guid ("{6087CD01-2BF4-11D4-AC8F-00105A4925FC}");
+      m_ConnectionPointContainer.FindConnectionPoint (ref eventsGuid, out m_ConnectionPoint);
       m_aEventSinkHelpers = new ArrayList();
     }//Init
     private IConnectionPointContainer m_ConnectionPointContainer;

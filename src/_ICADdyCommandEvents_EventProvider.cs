@@ -13,11 +13,9 @@ namespace CADDYFRAMELib
 
         private void Init()
         {
-            IConnectionPoint connectionPoint = null;
             // Interface ID of the command event interface whose connection point is requested.
             Guid eventsGuid = new Guid(new byte[] { 1, 202, 213, 68, 246, 43, 212, 17, 172, 143, 0, 16, 90, 73, 37, 252 });
-            m_ConnectionPointContainer.FindConnectionPoint(ref eventsGuid, out connectionPoint);
-            m_ConnectionPoint = connectionPoint;
+            m_ConnectionPointContainer.FindConnectionPoint(ref eventsGuid, out m_ConnectionPoint);
             m_aEventSinkHelpers = new ArrayList();
         }
 
@@ -34,11 +32,9 @@ namespace CADDYFRAMELib
                         Init();
                     }
                     _ICADdyCommandEvents_SinkHelper helper = new _ICADdyCommandEvents_SinkHelper();
-                    int cookie = 0;
                     // Each add is a separate registration. The cookie is what Unadvise needs
                     // later.
-                    m_ConnectionPoint.Advise(helper, out cookie);
-                    helper.m_dwCookie = cookie;
+                    m_ConnectionPoint.Advise(helper, out helper.m_dwCookie);
                     helper.m_ExecuteDelegate = value;
                     m_aEventSinkHelpers.Add(helper);
                 }

@@ -25,11 +25,9 @@ namespace CADDYFRAMELib
 
         private void Init()
         {
-            IConnectionPoint connectionPoint = null;
             // Interface ID of the undo/redo event interface whose connection point is requested.
             Guid eventsGuid = new Guid(new byte[] { 53, 209, 25, 56, 69, 196, 212, 17, 173, 73, 0, 16, 90, 73, 37, 252 });
-            m_ConnectionPointContainer.FindConnectionPoint(ref eventsGuid, out connectionPoint);
-            m_ConnectionPoint = connectionPoint;
+            m_ConnectionPointContainer.FindConnectionPoint(ref eventsGuid, out m_ConnectionPoint);
             m_aEventSinkHelpers = new ArrayList();
         }
 
@@ -44,9 +42,7 @@ namespace CADDYFRAMELib
                 Init();
             }
             _ICADdyUndoRedoEvents_SinkHelper helper = new _ICADdyUndoRedoEvents_SinkHelper();
-            int cookie = 0;
-            m_ConnectionPoint.Advise(helper, out cookie);
-            helper.m_dwCookie = cookie;
+            m_ConnectionPoint.Advise(helper, out helper.m_dwCookie);
             return helper;
         }
 
