@@ -729,9 +729,9 @@ namespace CADDYFRAMELib
     /// The cast fails at once if the object is not a connection point container. No connection is
     /// made until the first handler is added.
     /// </summary>
-    public _ICADdyActionEvents_EventProvider(Object obj)
+    public _ICADdyActionEvents_EventProvider(Object container)
     {
-      m_ConnectionPointContainer = (IConnectionPointContainer)obj;
+      m_ConnectionPointContainer = (IConnectionPointContainer)container;
     }
     /// <summary>
     /// What the last remove does, for every handler at once: each sink is unadvised and the
